@@ -1,0 +1,72 @@
+using CefSharp;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Threading.Tasks;
+
+namespace SyvaTra
+{
+    public class GameFactoryHandler : ResourceHandler
+    {
+        public Assembly gameAssembly;
+        public List<GameData> gameData;
+
+        public GameFactoryHandler(Assembly ass, List<GameData> gd)
+        {
+            gameAssembly = ass;
+            gameData = gd;
+        }
+
+        public override bool ProcessRequestAsync(IRequest request, ICallback callback)
+        {
+            Uri uri = new Uri(request.Url);
+            string udAU = WebUtility.UrlDecode(uri.AbsoluteUri);
+            string fileName = udAU.Remove(0, udAU.IndexOf('/', 8)).Remove(0, 1);
+            // Need to remove query string if it's in here
+            if (fileName.IndexOf('?') > 0)
+            {
+                fileName = fileName.Split('?')[0];
+            }
+            // The lookup runs on the thread pool. Returning true at once makes the browser wait
+            // for callback.Continue().
+            Task.Run(() =>
+            {
+                using (callback)
+                {
+                    Stream = null;
+                    string resource = null;
+                    // Exact, case-sensitive match on the decoded path; the first entry wins.
+                    GameData gdi = gameData.Find(x => x.requestUri.Equals(fileName));
+                    if (gdi != null)
+                    {
+                        // Embedded resource names start with the assembly name.
+                        resource = gameAssembly.GetName().Name + "." + gdi.resourceName;
+                    }
+                    if (resource != null)
+                    {
+                        Stream = gameAssembly.GetManifestResourceStream(resource);
+
+                        if (Stream != null)
+                        {
+                            MimeType = gdi.mimeType;
+                            ResponseLength = Stream.Length;
+                            StatusCode = (int)System.Net.HttpStatusCode.OK;
+                            callback.Continue();
+                            return true;
+                        }
+                    }
+
+                    // An unknown path and a missing resource both answer 404 with an empty body.
+                    ResponseLength = 0;
+                    StatusCode = (int)System.Net.HttpStatusCode.NotFound;
+                    Stream = null;
+                    callback.Continue();
+                    return true;
+                }
+            });
+            return true;
+        }
+    }
+}
