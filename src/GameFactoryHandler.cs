@@ -23,7 +23,7 @@ namespace SyvaTra
         {
             Uri uri = new Uri(request.Url);
             string udAU = WebUtility.UrlDecode(uri.AbsoluteUri);
-            string fileName = udAU.Remove(0, udAU.IndexOf('/', 8)).Remove(0, 1);
+            string fileName = udAU.Remove(0, udAU.IndexOf('/', uri.Scheme.Length + 3)).Remove(0, 1);
             // Need to remove query string if it's in here
             if (fileName.IndexOf('?') > 0)
             {

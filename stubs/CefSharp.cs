@@ -1,4 +1,4 @@
-// Stand-in for CefSharp, the Chromium browser host: only what SyvaTra uses. The caller plays the browser.
+// Stand-in for CefSharp, the browser host: what SyvaTra uses. The caller plays the browser.
 using System;
 using System.IO;
 

@@ -1,5 +1,4 @@
-// Replacement for SecurityDriven.Inferno's SuiteB: AES-GCM under a key that HKDF derives from the
-// master key and salt, the random nonce and the tag stored before the ciphertext.
+// Replacement for SecurityDriven.Inferno's SuiteB: AES-GCM under an HKDF key, nonce and tag first.
 using System;
 using System.Security.Cryptography;
 
@@ -11,10 +10,8 @@ namespace SecurityDriven.Inferno
         {
             byte[] result = new byte[28 + plaintext.Count];
             RandomNumberGenerator.Fill(result.AsSpan(0, 12));
-            using (AesGcm aes = Cipher(masterKey, salt))
-            {
-                aes.Encrypt(result.AsSpan(0, 12), plaintext, result.AsSpan(28), result.AsSpan(12, 16));
-            }
+            using AesGcm aes = Cipher(masterKey, salt);
+            aes.Encrypt(result.AsSpan(0, 12), plaintext, result.AsSpan(28), result.AsSpan(12, 16));
             return result;
         }
 
@@ -25,12 +22,10 @@ namespace SecurityDriven.Inferno
                 return null;
             }
             byte[] result = new byte[ciphertext.Count - 28];
+            using AesGcm aes = Cipher(masterKey, salt);
             try
             {
-                using (AesGcm aes = Cipher(masterKey, salt))
-                {
-                    aes.Decrypt(ciphertext.Slice(0, 12), ciphertext.Slice(28), ciphertext.Slice(12, 16), result);
-                }
+                aes.Decrypt(ciphertext.Slice(0, 12), ciphertext.Slice(28), ciphertext.Slice(12, 16), result);
                 return result;
             }
             catch (CryptographicException)
