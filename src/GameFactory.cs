@@ -9,7 +9,6 @@ namespace SyvaTra
         public string SchemeName;
         public Assembly gameAssembly;
         public List<GameData> gameData;
-        private GameFactoryHandler gf;
 
         /// <summary>
         /// A new handler per request, because each handler holds its own stream, status and content

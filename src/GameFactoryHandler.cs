@@ -52,7 +52,7 @@ namespace SyvaTra
                         {
                             MimeType = gdi.mimeType;
                             ResponseLength = Stream.Length;
-                            StatusCode = (int)System.Net.HttpStatusCode.OK;
+                            StatusCode = (int)HttpStatusCode.OK;
                             callback.Continue();
                             return true;
                         }
@@ -60,7 +60,7 @@ namespace SyvaTra
 
                     // An unknown path and a missing resource both answer 404 with an empty body.
                     ResponseLength = 0;
-                    StatusCode = (int)System.Net.HttpStatusCode.NotFound;
+                    StatusCode = (int)HttpStatusCode.NotFound;
                     Stream = null;
                     callback.Continue();
                     return true;
