@@ -13,17 +13,17 @@ namespace SyvaTra
         public Assembly gameAssembly;
         public List<GameData> gameData;
 
-        public GameFactoryHandler(Assembly ass, List<GameData> gd)
+        public GameFactoryHandler(Assembly assembly, List<GameData> gd)
         {
-            gameAssembly = ass;
+            gameAssembly = assembly;
             gameData = gd;
         }
 
         public override bool ProcessRequestAsync(IRequest request, ICallback callback)
         {
             Uri uri = new Uri(request.Url);
-            string udAU = WebUtility.UrlDecode(uri.AbsoluteUri);
-            string fileName = udAU.Remove(0, udAU.IndexOf('/', uri.Scheme.Length + 3)).Remove(0, 1);
+            string decodedUrl = WebUtility.UrlDecode(uri.AbsoluteUri);
+            string fileName = decodedUrl.Remove(0, decodedUrl.IndexOf('/', uri.Scheme.Length + 3)).Remove(0, 1);
             // Need to remove query string if it's in here
             if (fileName.IndexOf('?') > 0)
             {
@@ -38,11 +38,11 @@ namespace SyvaTra
                     Stream = null;
                     string resource = null;
                     // Exact, case-sensitive match on the decoded path; the first entry wins.
-                    GameData gdi = gameData.Find(x => x.requestUri.Equals(fileName));
-                    if (gdi != null)
+                    GameData entry = gameData.Find(x => x.requestUri.Equals(fileName));
+                    if (entry != null)
                     {
                         // Embedded resource names start with the assembly name.
-                        resource = gameAssembly.GetName().Name + "." + gdi.resourceName;
+                        resource = gameAssembly.GetName().Name + "." + entry.resourceName;
                     }
                     if (resource != null)
                     {
@@ -50,7 +50,7 @@ namespace SyvaTra
 
                         if (Stream != null)
                         {
-                            MimeType = gdi.mimeType;
+                            MimeType = entry.mimeType;
                             ResponseLength = Stream.Length;
                             StatusCode = (int)HttpStatusCode.OK;
                             callback.Continue();
