@@ -23,7 +23,7 @@ namespace SyvaTra
         {
             Uri uri = new Uri(request.Url);
             string decodedUrl = WebUtility.UrlDecode(uri.AbsoluteUri);
-            string fileName = decodedUrl.Remove(0, decodedUrl.IndexOf('/', uri.Scheme.Length + 3)).Remove(0, 1);
+            string fileName = decodedUrl.Remove(0, decodedUrl.IndexOf('/', uri.Scheme.Length + Uri.SchemeDelimiter.Length)).Remove(0, 1);
             // Need to remove query string if it's in here
             if (fileName.IndexOf('?') > 0)
             {
